@@ -28,3 +28,14 @@ static class Run
 		return Regex.Matches(output + "audio end\n", @"[\s\S]*?^audio .*\n", RegexOptions.Multiline).Select(m => m.Value).ToArray();
 	}
 }
+
+// Where the buttons are on the 720x1280 screen.
+static class Press
+{
+	public const string Continue = "click 360 1000";
+	public const string Play = "click 360 1215";
+	public const string Stop = Play;
+	public const string Field = "click 360 360";
+	public const string Yes = "click 180 1215";
+	public const string No = "click 540 1215";
+}

@@ -6,7 +6,7 @@ public class StartTests
 	public void FirstRunShowsTheEmitterScreenUntilTheEmitterIsConfirmed()
 	{
 		string home = Run.Home();
-		string[] shows = Run.Player(home, null, "show", "click 360 1150", "click 360 1000", "wait 5", "show");
+		string[] shows = Run.Player(home, null, "show", "click 360 1150", Press.Continue, "wait 5", "show");
 		Assert.Contains("button 0 960 720 128 \"I have the emitter continue...\"", shows[0]);
 		Assert.Contains("Application.OpenURL http://www.emitter-shop.example/sfg", shows[1]);
 		Assert.DoesNotContain("I have the emitter continue...", shows[1]);
