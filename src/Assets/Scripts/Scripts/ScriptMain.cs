@@ -1636,6 +1636,23 @@ using UnityEngine;
 		
 		void GetBatteryLevel()
 		{
+			if(Time.time>batt_read_timer)
+			{
+				batt_read_timer = Time.time+5;
+				androuid_battery_level = GetBatteryLevel2();
+				for(int b = 0; b < batt_path.Length; b ++)
+				{
+					try
+					{
+						androuid_battery_level = float.Parse(System.IO.File.ReadAllText(batt_path[b]));
+						break;
+					}
+					catch(Exception)
+					{
+					}
+				}
+				Android_Battery_Level = androuid_battery_level;
+			}
 		}
 		
 		
