@@ -80,12 +80,13 @@ public class Player
 				Input.mouseHeld = false;
 				break;
 			case "drag":
-				MoveMouse(Number(a[1]), Number(a[2]));
+				float x = Number(a[1]), y = Number(a[2]), dx = Number(a[3]) - x, dy = Number(a[4]) - y;
+				MoveMouse(x, y);
 				Input.mouseHeld = Input.mousePressed = true;
 				Frame();
 				for (int n = 1; n <= 10; n++)
 				{
-					MoveMouse(Number(a[1]) + (Number(a[3]) - Number(a[1])) * n / 10, Number(a[2]) + (Number(a[4]) - Number(a[2])) * n / 10);
+					MoveMouse(x + dx * n / 10, y + dy * n / 10);
 					Frame();
 				}
 				Input.mouseHeld = false;

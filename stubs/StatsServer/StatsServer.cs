@@ -22,7 +22,7 @@ public class StatsServer
 			NetworkStream stream = client.GetStream();
 			StreamReader reader = new StreamReader(stream);
 			string[] request = reader.ReadLine().Split(' ');
-			while (reader.ReadLine() != "")
+			while (!string.IsNullOrEmpty(reader.ReadLine()))
 			{
 			}
 			Uri url = new Uri(new Uri("http://localhost/"), request[1]);

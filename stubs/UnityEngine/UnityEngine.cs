@@ -179,17 +179,17 @@ namespace UnityEngine
 		public static float angle;
 		static Vector2 group;
 
-		static void Draw(string kind, Rect position, string text)
+		static Rect Draw(string kind, Rect position, string text)
 		{
 			position.x += group.x;
 			position.y += group.y;
 			drawn.Add(new Drawn { kind = kind, rect = position, text = text, angle = angle });
+			return position;
 		}
 
 		public static bool Button(Rect position, string text)
 		{
-			Draw("button", position, text);
-			Rect r = drawn[drawn.Count - 1].rect;
+			Rect r = Draw("button", position, text);
 			float x = Input.mousePosition.x;
 			float y = Screen.height - Input.mousePosition.y;
 			if (Input.mouseClicked && x >= r.x && x < r.x + r.width && y >= r.y && y < r.y + r.height)
