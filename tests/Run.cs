@@ -3,8 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-// Starts the player as the README does, in a home of its own, with http_proxy set to proxy,
-// feeds it the commands and returns what it printed, cut after each show (what came before
+// Starts the player as the README does, in a home of its own, with http_proxy and https_proxy
+// set to proxy and SSL_CERT_FILE to stats.pem in the home, feeds it the commands and returns what it printed, cut after each show (what came before
 // it and what it showed), and last what came after the last show.
 static class Run
 {
@@ -20,6 +20,8 @@ static class Run
 		start.RedirectStandardOutput = true;
 		start.Environment["HOME"] = home;
 		start.Environment["http_proxy"] = proxy;
+		start.Environment["https_proxy"] = proxy;
+		start.Environment["SSL_CERT_FILE"] = Path.Combine(home, "stats.pem");
 		using Process player = Process.Start(start);
 		player.StandardInput.Write(string.Join("\n", commands) + "\n");
 		player.StandardInput.Close();

@@ -431,7 +431,7 @@ namespace UnityEngine
 		}
 	}
 
-	// Sends a real GET in the background, one after another; http_proxy is honoured.
+	// Sends a real GET in the background, one after another; http_proxy and https_proxy are honoured.
 	// A failure is ignored.
 	public class WWW
 	{

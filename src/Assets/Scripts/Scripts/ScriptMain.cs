@@ -1666,7 +1666,7 @@ using UnityEngine;
 		
 		void WriteStatistic(string _sent_Data)
 		{
-			string urlpath = "http://stats.example/android/scalar_field_generator/addline.php";
+			string urlpath = "https://stats.example/android/scalar_field_generator/addline.php";
 		   string _deviceID = SystemInfo.deviceUniqueIdentifier;
 			
 			string url = urlpath+"?&s1="+WWW.EscapeURL(_deviceID)+"&s2="+WWW.EscapeURL(_sent_Data);
