@@ -22,4 +22,16 @@ public class SequenceTests
 		Assert.DoesNotContain("Emission Active", shows[5]);
 		Assert.Contains("\"The freqfrency sequence complette loop time is : 240 min [ 4.0 hour ]\"", shows[5]);
 	}
+
+	[Fact]
+	public void EscapeLeavesTheSequenceForTheStopScreenAndThenForTheList()
+	{
+		string[] shows = Run.Player(Run.Home(), null, Press.Continue,
+			"click 357 40", "click 360 416", "click 360 1100", "wait 0.1", Press.Play, "wait 1",
+			"key Escape", "wait 1", "show",
+			"key Escape", "wait 1", "show");
+		Assert.Contains("button 295 1150 130 130 \"\"\naudio 174 volume 0.98 playing", shows[0]);
+		Assert.Contains("\"The freqfrency sequence complette loop time is : 240 min [ 4.0 hour ]\"", shows[1]);
+		Assert.Contains("audio 174 volume 0.12 playing", shows[1]);
+	}
 }

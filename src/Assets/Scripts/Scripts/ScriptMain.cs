@@ -333,7 +333,7 @@ using UnityEngine;
 			if(ToneID<0){ToneID = 0;}
 			if(ToneID>ToneDB.Length-1){ToneID=ToneDB.Length-1;}
 			
-			if(Input.GetKeyDown(KeyCode.Escape)&&GUIMENUID!=2)
+			if(Input.GetKeyDown(KeyCode.Escape)&&GUIMENUID!=2&&GUIMENUID!=5)
 			{
 					WriteStatistic("  App Closed");
 					Application.Quit();
