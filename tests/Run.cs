@@ -4,8 +4,9 @@ using System.Linq;
 using System.Text.RegularExpressions;
 
 // Starts the player as the README does, in a home of its own, with http_proxy and https_proxy
-// set to proxy and SSL_CERT_FILE to stats.pem in the home, feeds it the commands and returns what it printed, cut after each show (what came before
-// it and what it showed), and last what came after the last show.
+// set to proxy and SSL_CERT_FILE to stats.pem in the home, feeds it the commands and returns
+// what it printed, cut after each show (what came before it and what it showed), and last
+// what came after the last show.
 static class Run
 {
 	public static string Home()
