@@ -55,7 +55,7 @@ using UnityEngine;
 	private float next_2lerp_t;
 		 bool stop_confirm=false;
 		float stop_confirm_y=0;
-	float mit = ((float)Screen.width*0.18f);
+	float mit = Screen.width*0.18f;
 			
 	public float ss_slide = 0;
 	public float ss_timer = 0;
@@ -607,7 +607,7 @@ using UnityEngine;
 				
 				if(stop_confirm==false)
 				{
-					stop_confirm_y=Mathf.Lerp(stop_confirm_y,((float)Screen.height)*0.31f,Time.deltaTime*1.5f);
+					stop_confirm_y=Mathf.Lerp(stop_confirm_y,Screen.height*0.31f,Time.deltaTime*1.5f);
 					if(GUI.Button(new Rect((Screen.width/2)-mit/2,(Screen.height)-mit,mit,mit),string.Empty))
 					{
 						if(Battery_Saving)
@@ -626,7 +626,7 @@ using UnityEngine;
 					stop_confirm_y=Mathf.Lerp(stop_confirm_y,0,Time.deltaTime*1.5f);
 				}
 				
-				if(stop_confirm_y<(float)Screen.width*0.309f)
+				if(stop_confirm_y<Screen.width*0.309f)
 				{
 					GUI.DrawTexture(new Rect(0,(Screen.height)*0.75f+stop_confirm_y,Screen.width,Screen.height*0.5f),guilib[5]);
 					
@@ -674,7 +674,7 @@ using UnityEngine;
 				
 				if(stop_confirm==false)
 				{
-					stop_confirm_y=Mathf.Lerp(stop_confirm_y,((float)Screen.height)*0.31f,Time.deltaTime*1.5f);
+					stop_confirm_y=Mathf.Lerp(stop_confirm_y,Screen.height*0.31f,Time.deltaTime*1.5f);
 					if(GUI.Button(new Rect((Screen.width/2)-mit/2,(Screen.height)-mit,mit,mit),string.Empty))
 					{
 						if(Battery_Saving)
@@ -693,7 +693,7 @@ using UnityEngine;
 					stop_confirm_y=Mathf.Lerp(stop_confirm_y,0,Time.deltaTime*1.5f);
 				}
 				
-				if(stop_confirm_y<(float)Screen.width*0.309f)
+				if(stop_confirm_y<Screen.width*0.309f)
 				{
 					GUI.DrawTexture(new Rect(0,(Screen.height)*0.75f+stop_confirm_y,Screen.width,Screen.height*0.5f),guilib[5]);
 					
@@ -752,7 +752,7 @@ using UnityEngine;
 			Debug.Log("New tone activated "+ToneID+" ["+ToneDB[ToneID]+" Hz]");
 			
 			stop_confirm=false;
-			stop_confirm_y = ((float)Screen.height)*0.3f;
+			stop_confirm_y = Screen.height*0.3f;
 			
 			WriteStatistic(ToneID+"-"+Title[ToneID].TrimEnd());
 
@@ -1041,7 +1041,7 @@ using UnityEngine;
 			
 				
 				stop_confirm=false;
-				stop_confirm_y = ((float)Screen.height)*0.3f;
+				stop_confirm_y = Screen.height*0.3f;
 			}
 			
 			GUI.DrawTexture(new Rect(Screen.width-mit,Screen.height-mit,mit,mit),menu_items[5]);
@@ -1314,7 +1314,7 @@ using UnityEngine;
 			if(Battery_Saving==false)
 			{
 				
-					quit_dialogShiftUp = ((float)Screen.height*0.3f-stop_confirm_y)*0.2f;
+					quit_dialogShiftUp = (Screen.height*0.3f-stop_confirm_y)*0.2f;
 				GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.width));
 				GUIUtility.RotateAroundPivot(r1, new Vector2(center,center));
 				GUI.DrawTexture(new Rect(x,y,w,w),guilib2[3],ScaleMode.StretchToFill,true,0);
