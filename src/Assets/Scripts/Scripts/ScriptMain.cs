@@ -1460,8 +1460,7 @@ using UnityEngine;
 						
 						FreqfrencyDB[i] = int.Parse(lines[linetoDB]);
 						ToneDB[i] = Resources.Load<AudioClip>(""+FreqfrencyDB[i]);
-						string findCoverURL = ""+FreqfrencyDB[i];
-						CoverImageDB[i] = Resources.Load<Texture>(findCoverURL);
+						CoverImageDB[i] = Resources.Load<Texture>(""+FreqfrencyDB[i]);
 
 						if(CoverImageDB[i]==null)
 						{
@@ -1497,8 +1496,7 @@ using UnityEngine;
 			if(Input.touchCount == 1)
 			{
 				
-					Touch touch1 = Input.GetTouch(0);
-				if( touch1.phase == TouchPhase.Began)
+				if( Input.GetTouch(0).phase == TouchPhase.Began)
 					{
 									mx_late = Input.GetTouch(0).deltaPosition.x;
 									my_late = Input.GetTouch(0).deltaPosition.y;
@@ -1507,8 +1505,7 @@ using UnityEngine;
 					iteract_poition.y = my_late;
 						
 					}
-					Touch touch2 = Input.GetTouch(0);
-				if( touch2.phase == TouchPhase.Moved )
+				if( Input.GetTouch(0).phase == TouchPhase.Moved )
 					{
 						i++;
 						if(i == 5)
