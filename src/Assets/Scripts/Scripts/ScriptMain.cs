@@ -150,7 +150,7 @@ using UnityEngine;
 
 	string DataContainer;
 	int stepper;
-	int id;
+	int ToneCount;
 	int linetoDB;
 	int intconvert;
 
@@ -565,7 +565,7 @@ using UnityEngine;
 				
 				
 			
-				shifx = -(shift_step*(id-ToneID));
+				shifx = -(shift_step*(ToneCount-ToneID));
 				shifxlerp = Mathf.Lerp(shifxlerp,shifx,Time.deltaTime*1.5f);
 				
 				GUI.DrawTexture(new Rect(shifxlerp,0,Screen.height*2.15f,Screen.height),guilib[0]);
@@ -870,7 +870,7 @@ using UnityEngine;
 			xpos = ToneID*Screen.width;
 			yoffset = Screen.height*0.034f;
 			
-			for(int i = 0; i < id; i ++)
+			for(int i = 0; i < ToneCount; i ++)
 			{
 				
 					
@@ -892,12 +892,12 @@ using UnityEngine;
 			}
 
 
-			for(int i = 0; i < id; i ++)
+			for(int i = 0; i < ToneCount; i ++)
 			{
-				float ssx=Screen.width/(id+2);
+				float ssx=Screen.width/(ToneCount+2);
 				
 				
-				if(ToneID!=id-1-i)
+				if(ToneID!=ToneCount-1-i)
 				GUI.DrawTexture(new Rect(ssx+(ssx*i),Screen.height-mit-ssx,ssx,ssx),menu_items[7]);
 				else
 					GUI.DrawTexture(new Rect(ssx+(ssx*i),Screen.height-mit-ssx,ssx,ssx),menu_items[8]);
@@ -1433,25 +1433,25 @@ using UnityEngine;
 
 			lines = DataContainer.Split(new string[]{"\n"}, StringSplitOptions.None);
 			stepper = 0;
-			id = 0;
+			ToneCount = 0;
 			for(int i = 0; i < lines.Length; i++)
 			{
 				stepper ++;
 				if(lines[i].Contains("#"))
 				{
 					stepper = 0;
-					id ++;
+					ToneCount ++;
 				}
 			}
 			
-			ToneDB = new AudioClip[id];
-			CoverImageDB = new Texture[id];
-			Title = new string[id];
-			FreqfrencyDB = new int[id];
-			Description = new string[id];
+			ToneDB = new AudioClip[ToneCount];
+			CoverImageDB = new Texture[ToneCount];
+			Title = new string[ToneCount];
+			FreqfrencyDB = new int[ToneCount];
+			Description = new string[ToneCount];
 			
 			
-			for(int i = 0; i < id; i ++)
+			for(int i = 0; i < ToneCount; i ++)
 			{
 				for(int j = 0; j < 4; j ++)
 				{
