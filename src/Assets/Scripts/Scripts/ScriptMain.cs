@@ -158,7 +158,7 @@ using UnityEngine;
 		 float my_late;
 		 float t1x;
 		 float t1y;
-		float i = 0;
+		float late_frames = 0; //frames since the old position
 		 float InputtouchCount;
 		
 		public float X_Velocity = 0;
@@ -1507,10 +1507,10 @@ using UnityEngine;
 					}
 				if( Input.GetTouch(0).phase == TouchPhase.Moved )
 					{
-						i++;
-						if(i == 5)
+						late_frames++;
+						if(late_frames == 5)
 						{
-							i = 0;
+							late_frames = 0;
 							mx_late = t1x;
 							my_late = t1y;
 							
@@ -1558,10 +1558,10 @@ using UnityEngine;
 					iteract_poition.x = t1x;
 					iteract_poition.y = Screen.height-t1y;
 		
-					i = i + 1;
-					if(i == 5)
+					late_frames = late_frames + 1;
+					if(late_frames == 5)
 					{
-						i = 0;
+						late_frames = 0;
 						mx_late = t1x;
 						my_late = t1y;
 						
