@@ -43,7 +43,7 @@ using UnityEngine;
 	string main_info_gui;
 	public float GoToBatterSave_Tresholdtime;
 		
-		string eemm;
+		string emission_symbol;
 		 float step=0;
 		 float stepsec=0;
 		 public Texture[] menu_items;
@@ -481,7 +481,7 @@ using UnityEngine;
 					
 				}
 				EmissionSymbol();
-				main_info_gui = "Emission Active\n"+eemm+"\n"+Title[ToneID].TrimEnd()+"\n"+FreqfrencyDB[ToneID]+" Hz\n"+Description_field+"\n\nBattery Saving Mode\n[ "+Android_Battery_Level.ToString("F1")+"% ]\n\n"+timerDisplayMainText;
+				main_info_gui = "Emission Active\n"+emission_symbol+"\n"+Title[ToneID].TrimEnd()+"\n"+FreqfrencyDB[ToneID]+" Hz\n"+Description_field+"\n\nBattery Saving Mode\n[ "+Android_Battery_Level.ToString("F1")+"% ]\n\n"+timerDisplayMainText;
 				
 				
 			}
@@ -546,13 +546,13 @@ using UnityEngine;
 			{
 				step=0;
 			}
-			if(step==0)eemm="(o)";
-			if(step==1)eemm="( o )";
-			if(step==2)eemm="(  o  )";
-			if(step==3)eemm="(   o   )";
-			if(step==4)eemm="(    o    )";
-			if(step==5)eemm="(     o     )";
-			if(step==6)eemm="(      o      )";
+			if(step==0)emission_symbol="(o)";
+			if(step==1)emission_symbol="( o )";
+			if(step==2)emission_symbol="(  o  )";
+			if(step==3)emission_symbol="(   o   )";
+			if(step==4)emission_symbol="(    o    )";
+			if(step==5)emission_symbol="(     o     )";
+			if(step==6)emission_symbol="(      o      )";
 		}
 	
 		
@@ -1115,11 +1115,11 @@ using UnityEngine;
 
 			if(Battery_Saving==false)
 			{
-				main_info_gui = "Emission Active\n"+eemm+"\n";
+				main_info_gui = "Emission Active\n"+emission_symbol+"\n";
 			}
 			else
 			{
-				main_info_gui = "Emission Active\n"+eemm+"\nElapsed time\n"+T_minutes+":"+T_sec.ToString("F0")+"/"+TimePeriod+":00\n\n"+info_sequenze;
+				main_info_gui = "Emission Active\n"+emission_symbol+"\nElapsed time\n"+T_minutes+":"+T_sec.ToString("F0")+"/"+TimePeriod+":00\n\n"+info_sequenze;
 			}
 				
 		
