@@ -55,7 +55,7 @@ using UnityEngine;
 	private float next_2lerp_t;
 		 bool stop_confirm=false;
 		float stop_confirm_y=0;
-	float mit = Screen.width*0.18f;
+	float menu_item_size = Screen.width*0.18f;
 			
 	public float ss_slide = 0;
 	public float ss_timer = 0;
@@ -598,17 +598,17 @@ using UnityEngine;
 				
 				if(Battery_Saving==false)
 				{
-					GUI.DrawTexture(new Rect((Screen.width/2)-mit/2,(Screen.height)-mit,mit,mit),menu_items[6]);
+					GUI.DrawTexture(new Rect((Screen.width/2)-menu_item_size/2,(Screen.height)-menu_item_size,menu_item_size,menu_item_size),menu_items[6]);
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect((Screen.width/2)-mit/2,(Screen.height)-mit,mit,mit),menu_items[9]);
+					GUI.DrawTexture(new Rect((Screen.width/2)-menu_item_size/2,(Screen.height)-menu_item_size,menu_item_size,menu_item_size),menu_items[9]);
 				}
 				
 				if(stop_confirm==false)
 				{
 					stop_confirm_y=Mathf.Lerp(stop_confirm_y,Screen.height*0.31f,Time.deltaTime*1.5f);
-					if(GUI.Button(new Rect((Screen.width/2)-mit/2,(Screen.height)-mit,mit,mit),string.Empty))
+					if(GUI.Button(new Rect((Screen.width/2)-menu_item_size/2,(Screen.height)-menu_item_size,menu_item_size,menu_item_size),string.Empty))
 					{
 						if(Battery_Saving)
 						{
@@ -665,17 +665,17 @@ using UnityEngine;
 				
 				if(Battery_Saving==false)
 				{
-					GUI.DrawTexture(new Rect((Screen.width/2)-mit/2,(Screen.height)-mit,mit,mit),menu_items[6]);
+					GUI.DrawTexture(new Rect((Screen.width/2)-menu_item_size/2,(Screen.height)-menu_item_size,menu_item_size,menu_item_size),menu_items[6]);
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect((Screen.width/2)-mit/2,(Screen.height)-mit,mit,mit),menu_items[9]);
+					GUI.DrawTexture(new Rect((Screen.width/2)-menu_item_size/2,(Screen.height)-menu_item_size,menu_item_size,menu_item_size),menu_items[9]);
 				}
 				
 				if(stop_confirm==false)
 				{
 					stop_confirm_y=Mathf.Lerp(stop_confirm_y,Screen.height*0.31f,Time.deltaTime*1.5f);
-					if(GUI.Button(new Rect((Screen.width/2)-mit/2,(Screen.height)-mit,mit,mit),string.Empty))
+					if(GUI.Button(new Rect((Screen.width/2)-menu_item_size/2,(Screen.height)-menu_item_size,menu_item_size,menu_item_size),string.Empty))
 					{
 						if(Battery_Saving)
 						{
@@ -800,11 +800,11 @@ using UnityEngine;
 
 			
 			
-			GUI.DrawTexture(new Rect(0,Screen.height-mit,Screen.width,mit),menu_items[0]);
+			GUI.DrawTexture(new Rect(0,Screen.height-menu_item_size,Screen.width,menu_item_size),menu_items[0]);
 			
-			GUI.DrawTexture(new Rect(Screen.width-mit,Screen.height-mit,mit,mit),menu_items[5]);
+			GUI.DrawTexture(new Rect(Screen.width-menu_item_size,Screen.height-menu_item_size,menu_item_size,menu_item_size),menu_items[5]);
 			
-			if(GUI.Button(new Rect(Screen.width-mit,Screen.height-mit,mit,mit),string.Empty))
+			if(GUI.Button(new Rect(Screen.width-menu_item_size,Screen.height-menu_item_size,menu_item_size,menu_item_size),string.Empty))
 			{
 				WriteStatistic("  App Closed");
 				Application.Quit();
@@ -812,8 +812,8 @@ using UnityEngine;
 			
 			
 			
-			GUI.DrawTexture(new Rect(0,Screen.height-mit,mit*1,mit),menu_items[2]);
-				if(GUI.Button(new Rect(0,Screen.height-mit,mit*1,mit),string.Empty))
+			GUI.DrawTexture(new Rect(0,Screen.height-menu_item_size,menu_item_size*1,menu_item_size),menu_items[2]);
+				if(GUI.Button(new Rect(0,Screen.height-menu_item_size,menu_item_size*1,menu_item_size),string.Empty))
 			{
 				Application.OpenURL ("http://www.emitter-shop.example/sfg");
 			}
@@ -821,13 +821,13 @@ using UnityEngine;
 			
 		
 			
-			GUI.DrawTexture(new Rect((Screen.width/2)-mit/2,Screen.height-mit,mit,mit),menu_items[3]);
+			GUI.DrawTexture(new Rect((Screen.width/2)-menu_item_size/2,Screen.height-menu_item_size,menu_item_size,menu_item_size),menu_items[3]);
 			
 			
 		
 			
-			GUI.DrawTexture(new Rect(Screen.width-(mit*2),Screen.height-mit+next_1lerp,mit,mit),menu_items[10]);
-			GUI.DrawTexture(new Rect(mit,Screen.height-mit+next_2lerp,mit,mit),menu_items[11]);
+			GUI.DrawTexture(new Rect(Screen.width-(menu_item_size*2),Screen.height-menu_item_size+next_1lerp,menu_item_size,menu_item_size),menu_items[10]);
+			GUI.DrawTexture(new Rect(menu_item_size,Screen.height-menu_item_size+next_2lerp,menu_item_size,menu_item_size),menu_items[11]);
 			
 			next_1lerp = Mathf.Lerp(next_1lerp,next_1lerp_t,Time.deltaTime*2);
 			next_2lerp = Mathf.Lerp(next_2lerp,next_2lerp_t,Time.deltaTime*2);
@@ -836,30 +836,30 @@ using UnityEngine;
 			if(ToneID>0)
 			{
 				next_1lerp_t = 0;
-				if(GUI.Button(new Rect(Screen.width-(mit*2),Screen.height-mit,mit,mit),string.Empty))
+				if(GUI.Button(new Rect(Screen.width-(menu_item_size*2),Screen.height-menu_item_size,menu_item_size,menu_item_size),string.Empty))
 				{
 					ToneID--;
 				}
 			}
 			else
 			{
-				next_1lerp_t = mit;
+				next_1lerp_t = menu_item_size;
 			}
 			
 			if(ToneID<ToneDB.Length-1)
 			{
 				next_2lerp_t=0;
-				if(GUI.Button(new Rect(mit,Screen.height-mit,mit,mit),string.Empty))
+				if(GUI.Button(new Rect(menu_item_size,Screen.height-menu_item_size,menu_item_size,menu_item_size),string.Empty))
 				{
 					ToneID ++;
 				}
 			}
 			else
 			{
-				next_2lerp_t = mit;
+				next_2lerp_t = menu_item_size;
 			}
 			
-			if(GUI.Button(new Rect((Screen.width/2)-mit/2,Screen.height-mit,mit,mit),string.Empty))
+			if(GUI.Button(new Rect((Screen.width/2)-menu_item_size/2,Screen.height-menu_item_size,menu_item_size,menu_item_size),string.Empty))
 			{
 				PlayEmission();
 			}
@@ -898,9 +898,9 @@ using UnityEngine;
 				
 				
 				if(ToneID!=ToneCount-1-i)
-				GUI.DrawTexture(new Rect(ssx+(ssx*i),Screen.height-mit-ssx,ssx,ssx),menu_items[7]);
+				GUI.DrawTexture(new Rect(ssx+(ssx*i),Screen.height-menu_item_size-ssx,ssx,ssx),menu_items[7]);
 				else
-					GUI.DrawTexture(new Rect(ssx+(ssx*i),Screen.height-mit-ssx,ssx,ssx),menu_items[8]);
+					GUI.DrawTexture(new Rect(ssx+(ssx*i),Screen.height-menu_item_size-ssx,ssx,ssx),menu_items[8]);
 			}
 			
 			
@@ -986,11 +986,11 @@ using UnityEngine;
 		}
 			GUI.DrawTexture(new Rect(Screen.width*0.2f*time_intervallID,Screen.height*0.84f,Screen.width*0.2f,Screen.height*0.04f),guilib[15]);
 
-			GUI.DrawTexture(new Rect(0,Screen.height-mit,Screen.width,mit),menu_items[0]);
-			GUI.DrawTexture(new Rect((Screen.width/2)-mit/2,Screen.height-mit,mit,mit),menu_items[3]);
+			GUI.DrawTexture(new Rect(0,Screen.height-menu_item_size,Screen.width,menu_item_size),menu_items[0]);
+			GUI.DrawTexture(new Rect((Screen.width/2)-menu_item_size/2,Screen.height-menu_item_size,menu_item_size,menu_item_size),menu_items[3]);
 			
 			
-			if(GUI.Button(new Rect((Screen.width/2)-mit/2,Screen.height-mit,mit,mit),string.Empty))
+			if(GUI.Button(new Rect((Screen.width/2)-menu_item_size/2,Screen.height-menu_item_size,menu_item_size,menu_item_size),string.Empty))
 			{
 				//play
 				GUIMENUID = 5;
@@ -1044,16 +1044,16 @@ using UnityEngine;
 				stop_confirm_y = Screen.height*0.3f;
 			}
 			
-			GUI.DrawTexture(new Rect(Screen.width-mit,Screen.height-mit,mit,mit),menu_items[5]);
+			GUI.DrawTexture(new Rect(Screen.width-menu_item_size,Screen.height-menu_item_size,menu_item_size,menu_item_size),menu_items[5]);
 			
-			if(GUI.Button(new Rect(Screen.width-mit,Screen.height-mit,mit,mit),string.Empty))
+			if(GUI.Button(new Rect(Screen.width-menu_item_size,Screen.height-menu_item_size,menu_item_size,menu_item_size),string.Empty))
 			{
 				WriteStatistic("  App Closed");
 				Application.Quit();
 			}
 				
-				GUI.DrawTexture(new Rect(0,Screen.height-mit,mit*1,mit),menu_items[2]);
-				if(GUI.Button(new Rect(0,Screen.height-mit,mit*1,mit),string.Empty))
+				GUI.DrawTexture(new Rect(0,Screen.height-menu_item_size,menu_item_size*1,menu_item_size),menu_items[2]);
+				if(GUI.Button(new Rect(0,Screen.height-menu_item_size,menu_item_size*1,menu_item_size),string.Empty))
 				{
 					Application.OpenURL ("http://www.emitter-shop.example/sfg");
 				}
