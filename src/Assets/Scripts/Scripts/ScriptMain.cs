@@ -85,7 +85,7 @@ using UnityEngine;
 	
 	float yGUI=0;
 	float yGUI_step=0;
-	float aspect=0;
+	float period_done=0;
 	string info_sequenze;
 	float Time_elapsed=0;
 	float Start_time=0;
@@ -1079,11 +1079,11 @@ using UnityEngine;
 			TimePeriod=(10+(time_intervallID*5));
 
 
-			  aspect = (Time_elapsed)/((TimePeriod*60));
+			  period_done = (Time_elapsed)/((TimePeriod*60));
 
 
 
-			  if(aspect>1)
+			  if(period_done>1)
 			  {
 				SQ_ID ++;
 
@@ -1137,7 +1137,7 @@ using UnityEngine;
 
 					if(ic==SQ_ID)
 					{
-						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI+2,(Screen.width/lenght)*aspect,yGUI_step-2),guilib[1]);
+						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI+2,(Screen.width/lenght)*period_done,yGUI_step-2),guilib[1]);
 						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI,(Screen.width/lenght)*1,yGUI_step),guilib[15]);
 					}
 					if(ic<SQ_ID&&ic!=SQ_ID)
@@ -1163,7 +1163,7 @@ using UnityEngine;
 
 					if(ic==SQ_ID)
 					{
-						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI+2,(Screen.width/lenght)*aspect,yGUI_step-2),guilib[1]);
+						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI+2,(Screen.width/lenght)*period_done,yGUI_step-2),guilib[1]);
 						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI,(Screen.width/lenght)*1,yGUI_step),guilib[15]);
 					}
 					if(ic<SQ_ID&&ic!=SQ_ID)
@@ -1185,7 +1185,7 @@ using UnityEngine;
 					
 					if(ic==SQ_ID)
 					{
-						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI+2,(Screen.width/lenght)*aspect,yGUI_step-2),guilib[1]);
+						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI+2,(Screen.width/lenght)*period_done,yGUI_step-2),guilib[1]);
 						GUI.DrawTexture(new Rect((Screen.width/lenght)*ic,yGUI,(Screen.width/lenght)*1,yGUI_step),guilib[15]);
 					}
 					if(ic<SQ_ID&&ic!=SQ_ID)
