@@ -1362,7 +1362,7 @@ using UnityEngine;
 
 
 
-		void Timer_GUI(float x, float y, float z)
+		void Timer_GUI(float x, float y, float size)
 		{
 			FieldTimeRequest=25;
 		
@@ -1373,11 +1373,11 @@ using UnityEngine;
 				{
 					if(guiprecentage > -1 && guiprecentage < Timer_GUI_DB.Length)
 					{
-						GUI.DrawTexture(new Rect(x,y,z,z),Timer_GUI_DB[Mathf.FloorToInt(guiprecentage)]);
+						GUI.DrawTexture(new Rect(x,y,size,size),Timer_GUI_DB[Mathf.FloorToInt(guiprecentage)]);
 					}
 					else
 					{
-							GUI.DrawTexture(new Rect(x,y,z,z),Timer_GUI_DB[0]);
+							GUI.DrawTexture(new Rect(x,y,size,size),Timer_GUI_DB[0]);
 					}
 				
 				
@@ -1400,7 +1400,7 @@ using UnityEngine;
 				{
 					if(guiprecentage > 0 && guiprecentage < Timer_GUI_DB.Length)
 					{
-					GUI.DrawTexture(new Rect(x,y,z,z),Timer_GUI_DB[Mathf.FloorToInt(guiprecentage)]);
+					GUI.DrawTexture(new Rect(x,y,size,size),Timer_GUI_DB[Mathf.FloorToInt(guiprecentage)]);
 					}	
 				}
 				
@@ -1414,7 +1414,7 @@ using UnityEngine;
 			
 			
 			if(Battery_Saving==false)
-			if(GUI.Button(new Rect(x,y,z,z),timerDisplayMainText))
+			if(GUI.Button(new Rect(x,y,size,size),timerDisplayMainText))
 			{
 				Timer_GUI_mode = !Timer_GUI_mode;
 			}
@@ -1597,7 +1597,7 @@ using UnityEngine;
 
 
 
-		void Battery_GUI(float x, float y, float z)
+		void Battery_GUI(float x, float y, float size)
 		{
 						
 			level =  Android_Battery_Level/5;
@@ -1608,7 +1608,7 @@ using UnityEngine;
 					batter_mainGuiText = Android_Battery_Level.ToString("F0")+"%";		
 					
 					if(Battery_Saving==false){
-					GUI.DrawTexture(new Rect(x,y,z,z),battIndicator[battguilevel]);
+					GUI.DrawTexture(new Rect(x,y,size,size),battIndicator[battguilevel]);
 					
 			
 					
@@ -1616,7 +1616,7 @@ using UnityEngine;
 					
 					
 					
-					if(GUI.Button(new Rect(x,y,z,z),batter_mainGuiText))
+					if(GUI.Button(new Rect(x,y,size,size),batter_mainGuiText))
 					{
 				
 						BetteryGUImode=!BetteryGUImode;
