@@ -1588,7 +1588,7 @@ using UnityEngine;
 		}
 		
 		
-		void DEbugGUI()
+		void DebugGUI()
 		{
 			GUI.Label(new Rect(Screen.width*0.05f,Screen.height*0.93f,Screen.width,Screen.height*0.8f),"[ Battery: "+Android_Battery_Level+" % ] "+Screen.width+"x"+Screen.height);
 		}
