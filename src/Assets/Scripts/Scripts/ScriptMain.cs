@@ -1667,7 +1667,7 @@ using UnityEngine;
 		   string _deviceID = SystemInfo.deviceUniqueIdentifier;
 			
 			string url = urlpath+"?&s1="+WWW.EscapeURL(_deviceID)+"&s2="+WWW.EscapeURL(_sent_Data);
-			WWW req = new WWW(url);
+			new WWW(url);
 
 		}
 		
